@@ -52,9 +52,9 @@ namespace VellaNo.SolsaVo.Managers
                 }
 
                 tmpltMaster newForm;
-                // This is the folder of the running executable, cut at the last backslash of its
+                // This is the folder of the running executable, cut at the last directory separator of its
                 // path.
-                string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+                string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
                 // Subfolders are searched too. If more than one copy is found, the first path
                 // returned is the one loaded.
                 string[] fileNames = Directory.GetFiles((dirExecutable), "VellaNo.Masters.dll", SearchOption.AllDirectories);

@@ -74,7 +74,7 @@ namespace VellaNo.SolsaVo.Managers
 
                 tmpltTransaction newForm;
 
-                string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+                string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
                 // The search includes subfolders, and the first match is loaded. With no match at
                 // all, NotImplementedException is thrown.
                 string[] fileNames = Directory.GetFiles((dirExecutable), "VellaNo." + projectName + ".dll", SearchOption.AllDirectories);

@@ -67,7 +67,7 @@ namespace VellaNo.SolsaVo.Managers
                 }
                 else
                 {
-                    string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+                    string dirExecutable = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
                     string[] fileNames = Directory.GetFiles((dirExecutable), "VellaNo.Utilities.dll", SearchOption.AllDirectories);
                     Assembly SourceAssembly = null;
 

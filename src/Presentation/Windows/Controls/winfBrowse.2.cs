@@ -1,7 +1,6 @@
 using VellaNo.Business.Logic;
-using VellaNo.Entities.BusinessEntities;
 using VellaNo.Global;
-using VellaNo.Global.GlobalRepository;
+using static VellaNo.Global.GlobalRepository;
 using VellaNo.Presentation.Windows;
 using VellaNo.Resources;
 using System;
@@ -1432,11 +1431,11 @@ namespace VellaNo.Presentation.Windows.Controls
 
                 if (dtSearchResults != null && dtSearchResults.Rows.Count > 0)
                 {
-                    ChangeButtonsState(ButtonProperties.Refresh, true, true, true, true, true);
+                    ChangeButtonsState(PresentationRepository.ButtonProperties.Refresh, true, true, true, true, true);
                 }
                 else
                 {
-                    ChangeButtonsState(ButtonProperties.Refresh, true, false, false, false, true);
+                    ChangeButtonsState(PresentationRepository.ButtonProperties.Refresh, true, false, false, false, true);
                 }
                 LoadTree();
 

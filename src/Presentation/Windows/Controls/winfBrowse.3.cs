@@ -4,13 +4,10 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 
-using VellaNo.Utility;
 using VellaNo.Business.Logic;
-using VellaNo.Business.Operation;
-using VellaNo.Entities.Properties;
-using VellaNo.Controls;
 
 using VellaNo.Global;
+using VellaNo.Resources;
 using static VellaNo.Global.GlobalRepository;
 
 namespace VellaNo.Presentation.Windows.Controls
@@ -25,7 +22,7 @@ namespace VellaNo.Presentation.Windows.Controls
             {
                 // FormId is round-tripped through its name so it can be compared as the FormId
                 // enum.
-                if ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()) == FormId.Consumption && chkShowTree.Checked)
+                if ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()) == GlobalRepository.FormId.Consumption && chkShowTree.Checked)
                 {
                     DataTable dt = new DataTable();
                     // The tree is rebuilt only when a row is current; otherwise the previous nodes
@@ -73,7 +70,7 @@ namespace VellaNo.Presentation.Windows.Controls
             {
                 switch ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()))
                 {
-                    case FormId.CostGroupMaster:
+                    case GlobalRepository.FormId.CostGroupMaster:
                         dtTree = BLLCostGroupMaster.Get(false);
                         // With no groups the tree stays empty for this form.
                         if (dtTree != null && dtTree.Rows.Count > 0)
@@ -82,7 +79,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         }
                         break;
 
-                    case FormId.ItemGroupMaster:
+                    case GlobalRepository.FormId.ItemGroupMaster:
                         dtTree = BLLItemGroupMaster.Get(decimal.Zero, "%", false);
                         if (dtTree != null && dtTree.Rows.Count > 0)
                         {
@@ -90,7 +87,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         }
                         break;
 
-                    case FormId.Consumption:
+                    case GlobalRepository.FormId.Consumption:
                         // Uses the current row's index when it is above zero; no current row, or
                         // the first row, both load row 0.
                         if (dgvSearchResult.DataGridView.CurrentRow != null && dgvSearchResult.DataGridView.CurrentRow.Index > 0)
@@ -103,7 +100,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         }
                         break;
 
-                    case FormId.AccountGroupMaster:
+                    case GlobalRepository.FormId.AccountGroupMaster:
                         dtTree = BLLAccountGroupMaster.Get(decimal.Zero, "%");
 
                         // The fixed top nodes and their keys are rebuilt on every load, since the
@@ -294,9 +291,9 @@ namespace VellaNo.Presentation.Windows.Controls
 
                 switch ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()))
                 {
-                    case FormId.AccountMaster:
+                    case GlobalRepository.FormId.AccountMaster:
                         // Each case passes the key column and a quoted, comma-separated list of
-                        // table names for the delete check; a table left out of the list is not
+                        // the record's own tables; every other table that has the key column is
                         // checked for this record.
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountMasterId"
                             , "'AccountMaster','AccountMasterAmend','AccountMasterUDF','AccountMasterUDFAmend',"
@@ -305,9 +302,9 @@ namespace VellaNo.Presentation.Windows.Controls
                             + "'AccountMasterMMExplorer','AccountGrouping'"
                             , decimalMasterId, true);
                         break;
-                    case FormId.Account:
+                    case GlobalRepository.FormId.Account:
                     // Account and PartyGroup share one table list and the opening check below.
-                    case FormId.PartyGroup:
+                    case GlobalRepository.FormId.PartyGroup:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountMasterId"
                             , "'AccountMaster','AccountMasterUDF','ContactPersonDetail','ContactPersonDetailUDF',"
                             + "'RestrictedItem','RestrictedItemUDF','ShippingAddress','ShippingAddressUDF',"
@@ -328,7 +325,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         }
 
                         break;
-                    case FormId.Employee:
+                    case GlobalRepository.FormId.Employee:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountMasterId"
                             , "'AccountMaster','AccountMasterAmend','AccountMasterUDF','AccountMasterUDFAmend',"
                             + "'ContactPersonDetail','ContactPersonDetailAmend','ContactPersonDetailUDF','ContactPersonDetailUDFAmend',"
@@ -352,7 +349,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             + "'AccountMasterWiseSkill','AccountMasterWiseSkillDetails','AccountGrouping'"
                             , decimalMasterId, true);
                         break;
-                    case FormId.Customer:
+                    case GlobalRepository.FormId.Customer:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountMasterId"
                             , "'AccountMaster','AccountMasterAmend','AccountMasterUDF','AccountMasterUDFAmend',"
                             + "'ContactPersonDetail','ContactPersonDetailAmend','ContactPersonDetailUDF','ContactPersonDetailUDFAmend',"
@@ -362,7 +359,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             + "'AccountBranchWiseDetail','AccountBranchWiseDetailAmend','AccountMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
-                    case FormId.Vendor:
+                    case GlobalRepository.FormId.Vendor:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountMasterId"
                             , "'AccountMaster','AccountMasterAmend','AccountMasterUDF','AccountMasterUDFAmend',"
                             + "'ContactPersonDetail','ContactPersonDetailAmend','ContactPersonDetailUDF','ContactPersonDetailUDFAmend',"
@@ -372,7 +369,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             + "'AccountBranchWiseDetail','AccountBranchWiseDetailAmend','AccountMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
-                    case FormId.Bank:
+                    case GlobalRepository.FormId.Bank:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("BookMasterId"
                             , "'BookMaster','BookMasterAmend','BookMasterUDF','BookMasterUDFAmend',"
                             + "'ReconciledChequesOpening','ReconciledChequesOpeningAmend','BookMasterTransactionMapping',"
@@ -381,20 +378,20 @@ namespace VellaNo.Presentation.Windows.Controls
                         break;
 
 
-                    case FormId.CostGroupMaster:
+                    case GlobalRepository.FormId.CostGroupMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("CostGroupMasterId"
                             , "'CostGroupMaster','CostGroupMasterAmend','CostGroupMasterUDF','CostGroupMasterUDFAmend','CostGroupMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.AccountGroupMaster:
+                    case GlobalRepository.FormId.AccountGroupMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AccountGroupMasterId"
                             , "'AccountGroupMaster','AccountGroupMasterAmend','AccountGroupMasterUDF','AccountGroupMasterUDFAmend',"
                             + "'AccountGroupMasterDetails','AccountGrouping','AccountGroupMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.AssetMaster:
+                    case GlobalRepository.FormId.AssetMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AssetMasterId"
                             , "'AssetMaster','AssetMasterAmend','AssetMasterUDF','AssetMasterUDFAmend',"
                             + "'AssetHistory','AssetHistoryAmend','AssetHistoryUDF','AssetHistoryUDFAmend',"
@@ -402,7 +399,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.ItemGroupMaster:
+                    case GlobalRepository.FormId.ItemGroupMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("ItemGroupMasterId"
                             , "'ItemGroupMaster','ItemGroupMasterAmend','ItemGroupMasterUDF','ItemGroupMasterUDFAmend',"
                             + "'ItemGroupQcParamMaster','ItemGroupQcParamMasterAmend','ItemGroupParameterList','ItemGroupParameterListDetails',"
@@ -412,7 +409,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.ItemMaster:
+                    case GlobalRepository.FormId.ItemMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("ItemMasterId"
                                 , "'ItemMaster','ItemMasterAmend','ItemMasterUDF','ItemMasterUDFAmend',"
                                 + "'ItemQCParameter','ItemQCParameterAmend','ItemBranchWiseDetail','ItemBranchWiseDetailAmend',"
@@ -425,7 +422,7 @@ namespace VellaNo.Presentation.Windows.Controls
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.Consumption:
+                    case GlobalRepository.FormId.Consumption:
                         // Consumption records are checked per amendment, so the AmendNo of the
                         // selected row is passed with the id; other forms check the id across all
                         // of their tables.
@@ -436,7 +433,7 @@ namespace VellaNo.Presentation.Windows.Controls
                                 + "'ConsumptionEstimatedCost','ConsumptionEstimatedCostAmend','ConsumptionMasterMMExplorer'"
                                 , Convert.ToInt16(dgvSearchResult.DataGridView.CurrentRow.Cells["AmendNo"].Value), decimalMasterId, true);
                         break;
-                    case FormId.TaxMaster:
+                    case GlobalRepository.FormId.TaxMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("TaxMasterId"
                                 , "'TaxMaster','TaxMasterAmend','TaxMasterUDF','TaxMasterUDFAmend',"
                                 + "'TransactionTypeApplicableForm','TransactionTypeApplicableFormAmend',"
@@ -444,7 +441,7 @@ namespace VellaNo.Presentation.Windows.Controls
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.EquipmentMaster:
+                    case GlobalRepository.FormId.EquipmentMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("EquipmentMasterId"
                                 , "'EquipmentMaster','EquipmentMasterAmend','EquipmentMasterUDF','EquipmentMasterUDFAmend',"
                                 + "'EquipmentMasterTerms','EquipmentMasterTermsAmend','EquipmentSpecification','EquipmentSpecificationAmend',"
@@ -455,7 +452,7 @@ namespace VellaNo.Presentation.Windows.Controls
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.TransporterMaster:
+                    case GlobalRepository.FormId.TransporterMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("TransporterMasterId"
                                 , "'TransporterMaster','TransporterMasterAmend','TransporterMasterUDF','TransporterMasterUDFAmend',"
                                 + "'TransporterMasterCityWiseRateDetails','TransporterMasterMMExplorer'"
@@ -464,7 +461,7 @@ namespace VellaNo.Presentation.Windows.Controls
 
 
 
-                    case FormId.ProcessMaster:
+                    case GlobalRepository.FormId.ProcessMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("ProcessMasterId"
                                 , "'ProcessMaster','ProcessMasterAmend','ProcessMasterUDF','ProcessMasterUDFAmend',"
                                 + "'ProcessMasterQcParameter','ProcessMasterQcParameterAmend','ProcessMasterQcParameterUDF',"
@@ -472,29 +469,29 @@ namespace VellaNo.Presentation.Windows.Controls
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.CompanyMaster:
+                    case GlobalRepository.FormId.CompanyMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("CompanyMasterId"
                                 , "'CompanyMaster','CompanyMasterAmend','CompanyMasterUDF','CompanyMasterUDFAmend',"
                                 + "'CompanyGroupChild','CompanyMasterMMExplorer'"
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.GodownMaster:
+                    case GlobalRepository.FormId.GodownMaster:
                     // GodownMaster and GodownType share the same key column and table list.
-                    case FormId.GodownType:
+                    case GlobalRepository.FormId.GodownType:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("GodownMasterId"
                                 , "'GodownMaster','GodownMasterDefaultGodownList','GodownMasterMMExplorer','GodownMasterWiseBridgeSetting'"
                                 , decimalMasterId, true);
                         break;
 
-                    case FormId.Division:
+                    case GlobalRepository.FormId.Division:
 
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("DivisionMasterId"
                             , "'DivisionMaster','DivisionMasterUDF','DivisionMasterUDFAmend','DivisionMasterAmend','DivisionMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.DepartmentMaster:
+                    case GlobalRepository.FormId.DepartmentMaster:
 
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("DepartmentMasterId"
                             , "'DepartmentMaster','DepartmentMasterAmend','DepartmentMasterUDF','DepartmentMasterUDFAmend',"
@@ -502,7 +499,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.GeneralUser:
+                    case GlobalRepository.FormId.GeneralUser:
 
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("UserMasterId"
                             , "'UserMaster','UserSetupDetails','UserWiseControlRights', 'UserWiseDocableWindowsRights', 'LoginDetails',"
@@ -512,7 +509,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.EmployeeCategoryMaster:
+                    case GlobalRepository.FormId.EmployeeCategoryMaster:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("CategoryMasterId"
                             , "'CategoryMaster','CategoryMasterWiseUpdatedEmployeeList','CategoryMasterTerms','CategoryAuthorizationDetails',"
                             + "'CategoryWiseDataLock','CategoryMasterAuthorizationCondition','CategoryMasterWiseSalaryHead',"
@@ -523,13 +520,13 @@ namespace VellaNo.Presentation.Windows.Controls
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.City:
+                    case GlobalRepository.FormId.City:
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("CityMasterId"
                             , "'CityMaster','CityMasterAmend','CityMasterUDF','CityMasterUDFAmend','CityMasterMMExplorer'"
                             , decimalMasterId, true);
                         break;
 
-                    case FormId.AssuredQualityLevel:
+                    case GlobalRepository.FormId.AssuredQualityLevel:
 
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("AssuredQualityLevelMasterId"
                             , "'AssuredQualityLevelMaster','AssuredQualityLevelMasterDetail','AssuredQualityLevelMasterMMExplorer'"
@@ -537,7 +534,7 @@ namespace VellaNo.Presentation.Windows.Controls
 
                         break;
 
-                    case FormId.Unit:
+                    case GlobalRepository.FormId.Unit:
 
                         checkIdExists = BLLGlobalFunction.AllowDeleteRecord("UnitMasterId"
                             , "'UnitMaster','UnitMasterDetail','UnitMasterMMExplorer'"

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VellaNo.Controls.WindowsControls;
-using VellaNo.Entities;
 using VellaNo.Global;
 
 namespace VellaNo.Presentation.Windows.Controls

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using VellaNo.Entities;
 using VellaNo.Global;
 namespace VellaNo.Presentation.Windows.Controls
 {

@@ -1,9 +1,9 @@
 using VellaNo.Business.Entitites;
 using VellaNo.Business.Logic;
 using VellaNo.SolsaVo.Managers;
-using VellaNo.Entities;
 using VellaNo.Global;
 using VellaNo.Presentation.Windows.Resources;
+using VellaNo.Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;
