@@ -211,7 +211,8 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "City";
-            return BLLGlobalFunction.SearchRows("SELECT CM.CompanyMasterId AS UniqueMasterId, CM.Code, CM.CompanyName AS `Company Name`, CM.City AS `Group Name`, 0 AS AuthorizationRequired FROM CompanyMaster CM"
+            return BLLGlobalFunction.SearchRows("SELECT CM.CompanyMasterId AS UniqueMasterId, CM.Code, CM.CompanyName AS `Company Name`, CTM.CityName AS `Group Name`, 0 AS AuthorizationRequired"
+                + " FROM CompanyMaster CM INNER JOIN CityMaster CTM ON CTM.CityMasterId = CM.CityMasterId"
                 , text, new[] { "CM.Code", "CM.CompanyName" }, condition);
         }
     }

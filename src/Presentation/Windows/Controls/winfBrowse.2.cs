@@ -953,7 +953,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             txtSearch.Search.Condition = txtSearch.Search.Condition + " AND " + strGeneralQuery1;
                         }
                         dtSearchResults = BLLAccountMaster.Search(txtSearch.ReplaceSingleQuote, txtSearch.Search.Condition, out strGrname, false, (Int16)SearchType.BrowseScreenSearch, 0);
-                        strGenAccCaption = "Number of Prospect Found: ";
+                        strGenAccCaption = "Number of Compititor Found: ";
                         break;
                     #endregion
                     #region ProspectMaster
@@ -1051,7 +1051,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             txtSearch.Search.Condition = txtSearch.Search.Condition + " AND " + strGeneralQuery1;
                         }
                         dtSearchResults = BLLAccountMaster.Search(txtSearch.ReplaceSingleQuote, txtSearch.Search.Condition, out strGrname, false, (Int16)SearchType.BrowseScreenSearch, 0);
-                        strGenAccCaption = "Number of Compititor Found: ";
+                        strGenAccCaption = "Number of Prospect Found: ";
                         break;
                     #endregion
                     #region CostGroup
