@@ -79,6 +79,11 @@ namespace VellaNo.Presentation.Windows.Controls
                 record = (DataTable)BLLGlobalFunction.ExecuteQuery("SELECT * FROM `" + TableName + "` WHERE `" + KeyColumn + "` = @p0", GlobalRepository.Execute.DataTable, new object[] { UniqueMasterId });
                 if (FormMode == GlobalRepository.FormMode.Add)
                 {
+                    // A value left empty takes the column's default when the record is saved.
+                    foreach (DataColumn column in record.Columns)
+                    {
+                        column.AllowDBNull = true;
+                    }
                     DataRow newRecord = record.NewRow();
                     // The new record belongs to the browse it was added from.
                     if (record.Columns.Contains("SourceFormId"))
@@ -113,7 +118,7 @@ namespace VellaNo.Presentation.Windows.Controls
                 List<object> values = new List<object>();
                 foreach (DataColumn column in record.Columns)
                 {
-                    if (column.ColumnName != KeyColumn)
+                    if (column.ColumnName != KeyColumn && !(FormMode == GlobalRepository.FormMode.Add && row.IsNull(column)))
                     {
                         columns.Add("`" + column.ColumnName + "`");
                         values.Add(row[column]);
