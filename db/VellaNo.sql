@@ -391,7 +391,7 @@ INSERT INTO ItemGroupMaster (ItemGroupMasterId, Code, Description, ParentItemGro
 INSERT INTO UnitMaster (UnitMasterId, Code, UnitName, UnitType) VALUES
 (1, 'NOS', 'Numbers', 'Count'), (2, 'KG', 'Kilogram', 'Weight'), (3, 'BOX', 'Box', 'Pack'), (4, 'LTR', 'Litre', 'Volume');
 
--- Paint waits for authorization (3), Bolt is authorized (10) and Nut rejected (20).
+-- Paint and Primer wait for authorization (3), Bolt is authorized (10) and Nut rejected (20).
 INSERT INTO ItemMaster (ItemMasterId, Code, ItemName, ItemGroupMasterId, UnitMasterId, AlternateUnitMasterId, CategoryMasterId, AuthorizationRequired) VALUES
 (1, 'I001', 'Steel Sheet', 3, 2, 3, 1, 0),
 (2, 'I002', 'Steel Pipe', 3, 1, NULL, 1, 0),
@@ -402,7 +402,8 @@ INSERT INTO ItemMaster (ItemMasterId, Code, ItemName, ItemGroupMasterId, UnitMas
 (7, 'I007', 'Table Top', 4, 1, NULL, 2, 0),
 (8, 'I008', 'Leg Assembly', 4, 1, NULL, 2, 0),
 (9, 'I009', 'Table', 4, 1, NULL, 2, 0),
-(10, 'I010', 'Chair', 4, 1, NULL, 2, 0);
+(10, 'I010', 'Chair', 4, 1, NULL, 2, 0),
+(11, 'I011', 'Primer', 5, 4, NULL, 1, 3);
 
 INSERT INTO ConsumptionMaster (ConsumptionMasterId, Code, Description, ParentItemMasterId, AmendNo) VALUES
 (1, 'BOM1', 'Table Bill of Material', 9, 0),

@@ -62,7 +62,7 @@ namespace VellaNo.Tests
                 { "Day Book", "Number of Day Book found: 3" },
                 { "Account Group", "Number of General Ledger Group/Sub-group found: 10" },
                 { "Fixed Asset", "Number of Fixed Asset found: 3" },
-                { "Item", "Number of Item(s) found: 10" },
+                { "Item", "Number of Item(s) found: 11" },
                 { "Item Group", "Number of Item Group/Sub-group found: 5" },
                 { "Consumption", "Number of Consumption(s) found: 2" },
                 { "Equipment", "Number of equipments found: 3" },

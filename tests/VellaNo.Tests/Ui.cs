@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+
+using MySqlConnector;
 
 using VellaNo.Business.Logic;
 using VellaNo.Global;
@@ -94,7 +98,8 @@ namespace VellaNo.Tests
         }
 
         /// <summary>
-        /// Closes every window but the main one, logs ravi in again and forgets the messages.
+        /// Closes every window but the main one, loads the test database anew, logs ravi in
+        /// again and forgets the messages.
         /// </summary>
         public static void Reset()
         {
@@ -104,6 +109,8 @@ namespace VellaNo.Tests
                 {
                     child.Close();
                 }
+                string database = new MySqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["VellaNo"].ConnectionString).Database;
+                BLLGlobalFunction.ExecuteQuery("DROP DATABASE " + database + "; CREATE DATABASE " + database + "; USE " + database + ";\n" + File.ReadAllText("VellaNo.sql"), GlobalRepository.Execute.ExecuteNonQuery, null);
                 Program.Login("ravi");
             });
             Messages.Clear();
