@@ -28,14 +28,11 @@ namespace VellaNo.Presentation.Windows.Controls
 
         public tmpltTransaction(GlobalRepository.FormMode formMode, int transactionCode, short formId)
         {
-            FormMode = formMode;
             FormId = formId;
             Controls.Add(lblDocumentType);
             Controls.Add(btnNewDocument);
             btnNewDocument.Click += btnNewDocument_Click;
         }
-
-        public GlobalRepository.FormMode FormMode { get; private set; }
 
         public TypeofDocument DocumentType { get; set; }
 
