@@ -45,6 +45,18 @@ namespace VellaNo.Presentation.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// The master table of the Setup row: its MasterTable less "UDF".
+        /// </summary>
+        protected string TableName
+        {
+            get
+            {
+                string masterTable = Convert.ToString(SetupRow["MasterTable"]);
+                return masterTable.Substring(0, masterTable.IndexOf("UDF"));
+            }
+        }
+
         public decimal LoginDetailsTransactionId { get; set; }
 
         /// <summary>

@@ -56,15 +56,6 @@ namespace VellaNo.Presentation.Windows.Controls
         /// </summary>
         public bool CheckLock { get; private set; }
 
-        private string TableName
-        {
-            get
-            {
-                string masterTable = Convert.ToString(SetupRow["MasterTable"]);
-                return masterTable.Substring(0, masterTable.IndexOf("UDF"));
-            }
-        }
-
         private string KeyColumn
         {
             get { return TableName + "Id"; }

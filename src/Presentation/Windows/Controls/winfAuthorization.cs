@@ -28,14 +28,11 @@ namespace VellaNo.Presentation.Windows.Controls
         private readonly Button btnAuthorize = new Button { Name = "btnAuthorize", Text = "&Authorize" };
         private readonly Button btnReject = new Button { Name = "btnReject", Text = "&Reject" };
         private readonly Button btnClose = new Button { Name = "btnClose", Text = "&Close", DialogResult = DialogResult.Cancel };
-        private readonly string tableName;
 
         public winfAuthorization(short formId, decimal categoryMasterId, DataRow currentSetupRow, bool flag, bool flag2)
         {
             FormId = formId;
             SetupRow = currentSetupRow;
-            string masterTable = Convert.ToString(currentSetupRow["MasterTable"]);
-            tableName = masterTable.Substring(0, masterTable.IndexOf("UDF"));
             Text = "Authorize: " + currentSetupRow["Title"];
             Size = new System.Drawing.Size(640, 320);
             StartPosition = FormStartPosition.CenterParent;
@@ -45,7 +42,7 @@ namespace VellaNo.Presentation.Windows.Controls
             btnAuthorize.Click += (sender, e) => SetAuthorization(Authorized);
             btnReject.Click += (sender, e) => SetAuthorization(Rejected);
 
-            dgvRecords.DataSource = BLLGlobalFunction.ExecuteQuery("SELECT * FROM `" + tableName + "` WHERE CategoryMasterId = @p0 AND AuthorizationRequired > 2 AND AuthorizationRequired NOT IN (10, 20)"
+            dgvRecords.DataSource = BLLGlobalFunction.ExecuteQuery("SELECT * FROM `" + TableName + "` WHERE CategoryMasterId = @p0 AND AuthorizationRequired > 2 AND AuthorizationRequired NOT IN (10, 20)"
                 + " AND EXISTS (SELECT 1 FROM CategoryAuthorizationDetails WHERE CategoryMasterId = @p0 AND UserMasterId = @p1)"
                 , GlobalRepository.Execute.DataTable, new object[] { categoryMasterId, SessionInformation.UserMasterId });
             IsDataExists = ((DataTable)dgvRecords.DataSource).Rows.Count > 0;
@@ -62,8 +59,8 @@ namespace VellaNo.Presentation.Windows.Controls
             {
                 foreach (DataGridViewRow row in dgvRecords.SelectedRows)
                 {
-                    BLLGlobalFunction.ExecuteQuery("UPDATE `" + tableName + "` SET AuthorizationRequired = @p0 WHERE `" + tableName + "Id` = @p1"
-                        , GlobalRepository.Execute.ExecuteNonQuery, new object[] { authorizationRequired, row.Cells[tableName + "Id"].Value });
+                    BLLGlobalFunction.ExecuteQuery("UPDATE `" + TableName + "` SET AuthorizationRequired = @p0 WHERE `" + TableName + "Id` = @p1"
+                        , GlobalRepository.Execute.ExecuteNonQuery, new object[] { authorizationRequired, row.Cells[TableName + "Id"].Value });
                 }
                 DialogResult = DialogResult.OK;
             }
