@@ -453,10 +453,11 @@ INSERT INTO AssuredQualityLevelMaster (Code, Description, Standard) VALUES
 INSERT INTO ReferenceMaster_501 (Code, Description, Remark) VALUES
 ('RED', 'Red', 'Primary'), ('BLU', 'Blue', 'Primary'), ('GRN', 'Green', 'Secondary');
 
-INSERT INTO ReferenceMaster_7 (Code, Description, Remark) VALUES
-('PA1', 'Annual Service Party', 'AMC'), ('PA2', 'Walk-in Party', 'Cash');
+-- Each party account stands under the id, code and name of its account.
+INSERT INTO ReferenceMaster_7 (ReferenceMaster_7Id, Code, Description, Remark) VALUES
+(2, 'S001', 'Sharma Traders', 'Supplier'), (3, 'C001', 'Gupta Stores', 'Customer'), (8, 'S002', 'Mehta Supplies', 'Supplier');
 
--- Party 1 has an AMC opening; supplier 2 and consumption 1 (amendment 0) are used by documents.
-INSERT INTO AMC (PartyAccountMasterId, YearId, Amount) VALUES (1, 0, 25000);
+-- Party 3 has an AMC opening; supplier 2 and consumption 1 (amendment 0) are used by documents.
+INSERT INTO AMC (PartyAccountMasterId, YearId, Amount) VALUES (3, 0, 25000);
 INSERT INTO PurchaseInvoice (Code, AccountMasterId) VALUES ('PI-1', 2);
 INSERT INTO WorkOrder (Code, ConsumptionMasterId, ConsumptionMasterAmendNo) VALUES ('WO-1', 1, 0);

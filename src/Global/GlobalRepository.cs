@@ -18,7 +18,8 @@ namespace VellaNo.Global
 
         /// <summary>
         /// Form ids. A form that the program names two or three ways has one value under all of
-        /// its names, so Enum.ToString may give any of them.
+        /// its names, so Enum.ToString may give any of them. The names of a value are ordered so
+        /// that Mono's Enum.ToString gives its master's table name where one of them is that.
         /// </summary>
         public enum FormId : short
         {
@@ -31,26 +32,26 @@ namespace VellaNo.Global
             Account = 7,
             PartyGroup = 8,
             DayBookMaster = 10, Bank = 10,
-            AccountGroupMaster = 11, GroupDefinition = 11,
-            FixedAssetMaster = 12, AssetMaster = 12,
+            GroupDefinition = 11, AccountGroupMaster = 11,
+            AssetMaster = 12, FixedAssetMaster = 12,
             ItemMaster = 13,
-            ItemGroupMaster = 14, SubItemGroupDefinition = 14,
-            ConsumptionMaster = 15, Consumption = 15, ItemLedgerBook = 15,
+            SubItemGroupDefinition = 14, ItemGroupMaster = 14,
+            Consumption = 15, ConsumptionMaster = 15, ItemLedgerBook = 15,
             EquipmentMaster = 16,
             TaxMaster = 17,
             BranchMaster = 18, GodownType = 18,
             TransporterMaster = 19,
             UserMaster = 20, GeneralUser = 20,
-            CostGroupMaster = 21, AccountLedgerBook = 21,
-            CityMaster = 22, City = 22,
+            AccountLedgerBook = 21, CostGroupMaster = 21,
+            City = 22, CityMaster = 22,
             DivisionMaster = 23, Division = 23,
             CompanyMaster = 24,
             GodownMaster = 25,
             ProcessMaster = 26,
-            CategoryMaster = 27, EmployeeCategoryMaster = 27,
+            EmployeeCategoryMaster = 27, CategoryMaster = 27,
             PaymentTermMaster = 28,
             AssuredQualityLevelMaster = 29, AssuredQualityLevel = 29,
-            UnitMaster = 30, Unit = 30,
+            Unit = 30, UnitMaster = 30,
             AccountGroup = 31,
             AccountGroup_Sub1 = 32,
             DemographicMaster = 33,

@@ -15,7 +15,7 @@ namespace VellaNo.Resources
     /// </summary>
     public static class PresentationRepository
     {
-        public enum ButtonProperties { Browse, Enable, Visible, Refresh }
+        public enum ButtonProperties { Browse, Enable, Visible, Refresh = Enable }
 
         public enum SearchFor { Not_Applicable }
 

@@ -64,7 +64,10 @@ namespace VellaNo.Tests
         {
             Assert.Equal(new[] { false, false, false }, EditAmendDeleteEnabled(RecordTests.Select("Item", "Item Name", "Bolt")));
             Assert.Equal(new[] { false, false, false }, EditAmendDeleteEnabled(RecordTests.Select("Item", "Item Name", "Nut")));
-            Assert.Equal(new[] { true, true, true }, EditAmendDeleteEnabled(RecordTests.Select("Item", "Item Name", "Table")));
+            winfBrowse browse = RecordTests.Select("Item", "Item Name", "Table");
+            Assert.Equal(new[] { true, true, true }, EditAmendDeleteEnabled(browse));
+            // A search that lists only an authorized row leaves them disabled.
+            Assert.Equal(new[] { false, false, false }, EditAmendDeleteEnabled(SearchTests.Search(browse, "Bolt")));
         }
 
         [Fact]

@@ -22,7 +22,11 @@ namespace VellaNo.Tests
         /// </summary>
         internal static winfBrowse Select(string title, string column, string value)
         {
-            winfBrowse browse = SearchTests.Search(title, string.Empty);
+            return Select(SearchTests.Search(title, string.Empty), column, value);
+        }
+
+        internal static winfBrowse Select(winfBrowse browse, string column, string value)
+        {
             Ui.Run(() =>
             {
                 DataGridView grid = SearchTests.Grid(browse);
@@ -132,19 +136,27 @@ namespace VellaNo.Tests
         }
 
         [Fact]
-        public void DeleteRefusesAPartyWithAnAmcOpening()
+        public void PartyAccountDeletesOnlyAPartyUsedNowhere()
         {
-            Ui.Click(Select("Party Account", "Code", "PA1"), "btnDelete");
-            Assert.Equal(new[] { "You cannot delete this Record because AMC Opening is there." }, Ui.Messages);
+            // Gupta Stores has an AMC opening and Sharma Traders a purchase invoice.
+            Ui.Click(Select("Party Account", "Code", "C001"), "btnDelete");
+            Ui.Click(Select("Party Account", "Code", "S001"), "btnDelete");
+            Assert.Equal(new[] { "You cannot delete this Record because AMC Opening is there.", "You cannot delete this Record" }, Ui.Messages);
             Assert.Null(Master());
+            Ui.Click(Select("Party Account", "Code", "S002"), "btnDelete");
+            Ui.Click(Master(), "btnDelete");
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(1) FROM ReferenceMaster_7 WHERE Code = 'S002'")));
         }
 
         [Fact]
-        public void WithAnEmptyGridNoMasterFormOpensAndNothingIsDeleted()
+        public void AnEmptySearchDisablesEditAmendAndDeleteAndTheyOpenNothing()
         {
-            winfBrowse browse = SearchTests.Search("Process", "no such process");
+            winfBrowse browse = SearchTests.Search("Process", string.Empty);
+            Assert.True(Ui.Run(() => Ui.Control<CMButton>(browse, "btnEdit").Enabled));
+            SearchTests.Search(browse, "no such process");
             foreach (string button in new[] { "btnEdit", "btnAmend", "btnDelete" })
             {
+                Assert.False(Ui.Run(() => Ui.Control<CMButton>(browse, button).Enabled));
                 Ui.Run(() => Ui.Control<CMButton>(browse, button).Enabled = true);
                 Ui.Click(browse, button);
                 Assert.Null(Master());
@@ -152,32 +164,62 @@ namespace VellaNo.Tests
             Assert.Equal(3L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(1) FROM ProcessMaster")));
         }
 
+        /// <summary>
+        /// meena holds Paint; Delete on it is refused. Returns the Item browse.
+        /// </summary>
+        private static winfBrowse RefuseDeleteOfAHeldRecord()
+        {
+            Ui.Scalar("INSERT INTO LoginDetailsTransaction (UserMasterId, FormId, FormAction, ActionTime, LockTableName, LockRecordId) VALUES (2, 13, 3, '2026-12-01 10:30:00', 'ItemMaster', 4)");
+            winfBrowse browse = Select("Item", "Item Name", "Paint");
+            Ui.Click(browse, "btnDelete");
+            Assert.Equal(new[] { "This record is in use by meena since 01-12-2026 10:30." }, Ui.Messages);
+            Assert.Null(Master());
+            return browse;
+        }
+
         [Fact]
         public void ARecordHeldByAnotherUserOpensReadOnlyForEditAndNotForDelete()
         {
-            Ui.Scalar("INSERT INTO LoginDetailsTransaction (UserMasterId, FormId, FormAction, ActionTime, LockTableName, LockRecordId) VALUES (2, 13, 3, '2026-12-01 10:30:00', 'ItemMaster', 3)");
-            winfBrowse browse = Select("Item", "Item Name", "Rubber Foot");
-            Ui.Click(browse, "btnEdit");
-            Assert.Equal(new[] { "This record is in use by meena since 01-12-2026 10:30." }, Ui.Messages);
+            Ui.Click(RefuseDeleteOfAHeldRecord(), "btnEdit");
+            Assert.Equal(Enumerable.Repeat("This record is in use by meena since 01-12-2026 10:30.", 2), Ui.Messages);
             tmpltMaster master = Master();
             Assert.True(master.CheckLock);
             Assert.True(Ui.Run(() => Ui.Control<DataGridView>(master, "dgvRecord").ReadOnly));
             Assert.False(Ui.Run(() => Ui.Control<Button>(master, "btnSave").Visible));
             Ui.Run(() => master.Close());
-            Ui.Click(browse, "btnDelete");
-            Assert.Equal(2, Ui.Messages.Count);
-            Assert.Null(Master());
-            Assert.Equal(2, Convert.ToInt32(LockOf("ItemMaster", 3)));
+            Assert.Equal(2, Convert.ToInt32(LockOf("ItemMaster", 4)));
+        }
+
+        [Fact]
+        public void AfterALockRefusalDeleteOpensAFreeRecordAndDeletesIt()
+        {
+            Ui.Click(Select(RefuseDeleteOfAHeldRecord(), "Item Name", "Primer"), "btnDelete");
+            tmpltMaster master = Master();
+            Assert.Equal(GlobalRepository.FormMode.Delete, master.FormMode);
+            Ui.Click(master, "btnDelete");
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(1) FROM ItemMaster WHERE ItemName = 'Primer'")));
+        }
+
+        [Fact]
+        public void AfterALockRefusalAddNewOpensAFormThatSaves()
+        {
+            Ui.Click(RefuseDeleteOfAHeldRecord(), "btnAddNew");
+            tmpltMaster master = Master();
+            SetValue(master, "ItemName", "Washer");
+            Ui.Click(master, "btnSave");
+            Assert.Equal(1L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(1) FROM ItemMaster WHERE ItemName = 'Washer'")));
         }
 
         [Fact]
         public void ALockLeftByTheUsersLastRunIsReleasedByTheBrowse()
         {
-            Ui.Scalar("INSERT INTO LoginDetailsTransaction (UserMasterId, FormId, FormAction, ActionTime, LockTableName, LockRecordId) VALUES (3, 16, 3, NOW(), 'EquipmentMaster', 1)");
-            Ui.Login("arun");
+            // ravi's run was killed while he edited Chennai; his lock stands under the table name
+            // that the browse gives the City form.
+            Ui.Scalar("INSERT INTO LoginDetailsTransaction (UserMasterId, FormId, FormAction, ActionTime, LockTableName, LockRecordId) VALUES (1, 22, 3, NOW(), @p0, 3)", GlobalRepository.FormId.City.ToString());
+            Ui.Login("ravi");
             Assert.NotEqual(0m, Ui.Run(() => SessionInformation.AbnormalLoginDetailsTransactionId));
-            Ui.Choose("Masters", "Equipment");
-            Assert.Null(LockOf("EquipmentMaster", 1));
+            Ui.Choose("Masters", "City");
+            Assert.Equal(0L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(1) FROM LoginDetailsTransaction WHERE LockRecordId IS NOT NULL")));
         }
     }
 }

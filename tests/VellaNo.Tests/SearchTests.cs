@@ -26,7 +26,14 @@ namespace VellaNo.Tests
         /// </summary>
         internal static winfBrowse Search(string title, string text)
         {
-            winfBrowse browse = (winfBrowse)Ui.Choose("Masters", title);
+            return Search((winfBrowse)Ui.Choose("Masters", title), text);
+        }
+
+        /// <summary>
+        /// Searches an open browse anew.
+        /// </summary>
+        internal static winfBrowse Search(winfBrowse browse, string text)
+        {
             Ui.Run(() => Ui.Control<CMTextBox>(browse, "txtSearch").Text = text);
             Ui.Click(browse, "btnSearch");
             return browse;
@@ -58,7 +65,7 @@ namespace VellaNo.Tests
                 { "Employee Account", "Number of Employee Master found: 1" },
                 { "Competitor", "Number of Compititor Found: 1" },
                 { "Prospect", "Number of Prospect Found: 1" },
-                { "Party Account", "Number of Reference Master(s) found: 2" },
+                { "Party Account", "Number of Reference Master(s) found: 3" },
                 { "Day Book", "Number of Day Book found: 3" },
                 { "Account Group", "Number of General Ledger Group/Sub-group found: 10" },
                 { "Fixed Asset", "Number of Fixed Asset found: 3" },
@@ -97,6 +104,7 @@ namespace VellaNo.Tests
             Assert.Equal("Number of City Master(s) found: 1", Caption(browse));
             Assert.Equal(new[] { "Pune" }, Column(browse, "City Name"));
             Assert.False(Ui.Run(() => Grid(browse).Columns["UniqueMasterId"].Visible));
+            Assert.True(Ui.Run(() => Grid(Search("Account Group", string.Empty)).Columns["AccountGroupMasterId"].Visible));
             Assert.Equal("State", Ui.Run(() => Grid(browse).Columns["State"].HeaderText));
         }
 

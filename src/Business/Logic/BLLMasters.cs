@@ -9,8 +9,10 @@ using VellaNo.Global;
 
 // The masters' searches. Each returns the master's rows whose code or name contains the typed
 // text and that meet the browse's condition, under the table aliases that the browse's
-// conditions name. Every result has UniqueMasterId, AuthorizationRequired (0 where the master
-// has no authorization) and a "Group Name" column whose caption comes back in groupCaption.
+// conditions name. Every result has the code and the name first (the browse sizes them to
+// their contents), then the hidden UniqueMasterId and AuthorizationRequired (0 where the master
+// has no authorization), and last a shown "Group Name" column (the browse makes the last column
+// fill the grid) whose caption comes back in groupCaption.
 // The flags that the browse passes as constants select nothing here.
 #region VellaNo.Business.Logic
 namespace VellaNo.Business.Logic
@@ -20,7 +22,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag, short searchType, decimal accountMasterId)
         {
             groupCaption = "Account Group";
-            return BLLGlobalFunction.SearchRows("SELECT AM.AccountMasterId AS UniqueMasterId, AM.Code, AM.AccountName AS `Account Name`, AGM.Description AS `Group Name`, AM.GSTNo, AM.AuthorizationRequired, AM.CategoryMasterId"
+            return BLLGlobalFunction.SearchRows("SELECT AM.Code, AM.AccountName AS `Account Name`, AM.AccountMasterId AS UniqueMasterId, AM.AuthorizationRequired, AM.CategoryMasterId, AM.GSTNo, AGM.Description AS `Group Name`"
                 + " FROM AccountMaster AM INNER JOIN AccountGroupMaster AGM ON AGM.AccountGroupMasterId = AM.AccountGroupMasterId", text, new[] { "AM.Code", "AM.AccountName" }, condition);
         }
     }
@@ -30,7 +32,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Book Type";
-            return BLLGlobalFunction.SearchRows("SELECT BM.BookMasterId AS UniqueMasterId, BM.Code, BM.BookName AS `Book Name`, BM.BookType AS `Group Name`, 0 AS AuthorizationRequired FROM BookMaster BM"
+            return BLLGlobalFunction.SearchRows("SELECT BM.Code, BM.BookName AS `Book Name`, BM.BookMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, BM.BookType AS `Group Name` FROM BookMaster BM"
                 , text, new[] { "BM.Code", "BM.BookName" }, condition);
         }
     }
@@ -40,7 +42,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Parent Group";
-            return BLLGlobalFunction.SearchRows("SELECT AGM.AccountGroupMasterId AS UniqueMasterId, AGM.AccountGroupMasterId, AGM.Code, AGM.Description, PAGM.Description AS `Group Name`, 0 AS AuthorizationRequired"
+            return BLLGlobalFunction.SearchRows("SELECT AGM.Code, AGM.Description, AGM.AccountGroupMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, AGM.AccountGroupMasterId, PAGM.Description AS `Group Name`"
                 + " FROM AccountGroupMaster AGM LEFT JOIN AccountGroupMaster PAGM ON PAGM.AccountGroupMasterId = AGM.ParentAccountGroupMasterId", text, new[] { "AGM.Code", "AGM.Description" }, condition);
         }
 
@@ -58,7 +60,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(decimal assetMasterId, string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Location";
-            return BLLGlobalFunction.SearchRows("SELECT AM.AssetMasterId AS UniqueMasterId, AM.Code, AM.AssetName AS `Asset Name`, AM.Location AS `Group Name`, 0 AS AuthorizationRequired FROM AssetMaster AM"
+            return BLLGlobalFunction.SearchRows("SELECT AM.Code, AM.AssetName AS `Asset Name`, AM.AssetMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, AM.Location AS `Group Name` FROM AssetMaster AM"
                 , text, new[] { "AM.Code", "AM.AssetName" }, condition);
         }
     }
@@ -71,7 +73,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(short formId, string text, string restriction, out string groupCaption, bool flag, string condition)
         {
             groupCaption = "Item Group";
-            return BLLGlobalFunction.SearchRows("SELECT IM.ItemMasterId AS UniqueMasterId, IM.Code, IM.ItemName AS `Item Name`, IGM.Description AS `Group Name`, UM.UnitName AS Unit, IM.AuthorizationRequired, IM.CategoryMasterId"
+            return BLLGlobalFunction.SearchRows("SELECT IM.Code, IM.ItemName AS `Item Name`, IM.ItemMasterId AS UniqueMasterId, IM.AuthorizationRequired, IM.CategoryMasterId, UM.UnitName AS Unit, IGM.Description AS `Group Name`"
                 + " FROM ItemMaster IM INNER JOIN ItemGroupMaster IGM ON IGM.ItemGroupMasterId = IM.ItemGroupMasterId INNER JOIN UnitMaster UM ON UM.UnitMasterId = IM.UnitMasterId"
                 , text, new[] { "IM.Code", "IM.ItemName" }, restriction, condition);
         }
@@ -82,7 +84,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(decimal itemGroupMasterId, string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Parent Group";
-            return BLLGlobalFunction.SearchRows("SELECT IGM.ItemGroupMasterId AS UniqueMasterId, IGM.Code, IGM.Description, PIGM.Description AS `Group Name`, 0 AS AuthorizationRequired"
+            return BLLGlobalFunction.SearchRows("SELECT IGM.Code, IGM.Description, IGM.ItemGroupMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, PIGM.Description AS `Group Name`"
                 + " FROM ItemGroupMaster IGM LEFT JOIN ItemGroupMaster PIGM ON PIGM.ItemGroupMasterId = IGM.ParentItemGroupMasterId", text, new[] { "IGM.Code", "IGM.Description" }, condition);
         }
 
@@ -100,7 +102,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Parent Item";
-            return BLLGlobalFunction.SearchRows("SELECT CM.ConsumptionMasterId AS UniqueMasterId, CM.Code, CM.Description, IM.ItemName AS `Group Name`, CM.AmendNo, CM.ParentItemMasterId, 0 AS AuthorizationRequired"
+            return BLLGlobalFunction.SearchRows("SELECT CM.Code, CM.Description, CM.ConsumptionMasterId AS UniqueMasterId, CM.ParentItemMasterId, 0 AS AuthorizationRequired, CM.AmendNo, IM.ItemName AS `Group Name`"
                 + " FROM ConsumptionMaster CM INNER JOIN ItemMaster IM ON IM.ItemMasterId = CM.ParentItemMasterId", text, new[] { "CM.Code", "CM.Description" }, condition);
         }
     }
@@ -110,7 +112,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(short formId, string text, string condition, bool flag, out string groupCaption, bool flag2, string processCondition, decimal id1, decimal id2, decimal id3, bool flag3)
         {
             groupCaption = "Equipment Type";
-            return BLLGlobalFunction.SearchRows("SELECT EM.EquipmentMasterId AS UniqueMasterId, EM.Code, EM.EquipmentName AS `Equipment Name`, EM.EquipmentType AS `Group Name`, 0 AS AuthorizationRequired FROM EquipmentMaster EM"
+            return BLLGlobalFunction.SearchRows("SELECT EM.Code, EM.EquipmentName AS `Equipment Name`, EM.EquipmentMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, EM.EquipmentType AS `Group Name` FROM EquipmentMaster EM"
                 , text, new[] { "EM.Code", "EM.EquipmentName" }, condition);
         }
     }
@@ -120,7 +122,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(short formId, string text, string condition, GlobalRepository.TransactionTypeFor transactionTypeFor, bool flag, out string groupCaption, bool flag2)
         {
             groupCaption = "Tax Type";
-            return BLLGlobalFunction.SearchRows("SELECT TM.TaxMasterId AS UniqueMasterId, TM.Code, TM.TaxName AS `Tax Name`, TM.TaxType AS `Group Name`, 0 AS AuthorizationRequired FROM TaxMaster TM"
+            return BLLGlobalFunction.SearchRows("SELECT TM.Code, TM.TaxName AS `Tax Name`, TM.TaxMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, TM.TaxType AS `Group Name` FROM TaxMaster TM"
                 , text, new[] { "TM.Code", "TM.TaxName" }, condition);
         }
     }
@@ -133,7 +135,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string restriction, short formId, GlobalRepository.GdType gdType, out string groupCaption, bool flag, string condition)
         {
             groupCaption = "Location";
-            return BLLGlobalFunction.SearchRows("SELECT GM.GodownMasterId AS UniqueMasterId, GM.Code, GM.GodownName AS Name, GM.Location AS `Group Name`, 0 AS AuthorizationRequired FROM GodownMaster GM"
+            return BLLGlobalFunction.SearchRows("SELECT GM.Code, GM.GodownName AS Name, GM.GodownMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, GM.Location AS `Group Name` FROM GodownMaster GM"
                 , text, new[] { "GM.Code", "GM.GodownName" }, restriction, condition);
         }
     }
@@ -143,7 +145,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "City";
-            return BLLGlobalFunction.SearchRows("SELECT TM.TransporterMasterId AS UniqueMasterId, TM.Code, TM.TransporterName AS `Transporter Name`, TM.City AS `Group Name`, 0 AS AuthorizationRequired FROM TransporterMaster TM"
+            return BLLGlobalFunction.SearchRows("SELECT TM.Code, TM.TransporterName AS `Transporter Name`, TM.TransporterMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, TM.City AS `Group Name` FROM TransporterMaster TM"
                 , text, new[] { "TM.Code", "TM.TransporterName" }, condition);
         }
     }
@@ -153,7 +155,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "User Type";
-            return BLLGlobalFunction.SearchRows("SELECT UserMasterId AS UniqueMasterId, UserName AS `User Name`, FullName AS `Full Name`, UserType AS `Group Name`, 0 AS AuthorizationRequired FROM UserMaster"
+            return BLLGlobalFunction.SearchRows("SELECT UserName AS `User Name`, FullName AS `Full Name`, UserMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, UserType AS `Group Name` FROM UserMaster"
                 , text, new[] { "UserName", "FullName" }, condition);
         }
     }
@@ -163,7 +165,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Section";
-            return BLLGlobalFunction.SearchRows("SELECT DM.DepartmentMasterId AS UniqueMasterId, DM.Code, DM.DepartmentName AS `Department Name`, DM.Section AS `Group Name`, 0 AS AuthorizationRequired FROM DepartmentMaster DM"
+            return BLLGlobalFunction.SearchRows("SELECT DM.Code, DM.DepartmentName AS `Department Name`, DM.DepartmentMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, DM.Section AS `Group Name` FROM DepartmentMaster DM"
                 , text, new[] { "DM.Code", "DM.DepartmentName" }, condition);
         }
     }
@@ -173,7 +175,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag, bool flag2)
         {
             groupCaption = "Parent Group";
-            return BLLGlobalFunction.SearchRows("SELECT CGM.CostGroupMasterId AS UniqueMasterId, CGM.Code, CGM.CostGroupName AS `Cost Group Name`, PCGM.CostGroupName AS `Group Name`, 0 AS AuthorizationRequired"
+            return BLLGlobalFunction.SearchRows("SELECT CGM.Code, CGM.CostGroupName AS `Cost Group Name`, CGM.CostGroupMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, PCGM.CostGroupName AS `Group Name`"
                 + " FROM CostGroupMaster CGM LEFT JOIN CostGroupMaster PCGM ON PCGM.CostGroupMasterId = CGM.ParentCostGroupMasterId", text, new[] { "CGM.Code", "CGM.CostGroupName" }, condition);
         }
 
@@ -191,7 +193,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "State";
-            return BLLGlobalFunction.SearchRows("SELECT CM.CityMasterId AS UniqueMasterId, CM.Code, CM.CityName AS `City Name`, CM.State AS `Group Name`, 0 AS AuthorizationRequired FROM CityMaster CM"
+            return BLLGlobalFunction.SearchRows("SELECT CM.Code, CM.CityName AS `City Name`, CM.CityMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, CM.State AS `Group Name` FROM CityMaster CM"
                 , text, new[] { "CM.Code", "CM.CityName" }, condition);
         }
     }
@@ -201,7 +203,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Region";
-            return BLLGlobalFunction.SearchRows("SELECT DM.DivisionMasterId AS UniqueMasterId, DM.Code, DM.DivisionName AS `Division Name`, DM.Region AS `Group Name`, 0 AS AuthorizationRequired FROM DivisionMaster DM"
+            return BLLGlobalFunction.SearchRows("SELECT DM.Code, DM.DivisionName AS `Division Name`, DM.DivisionMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, DM.Region AS `Group Name` FROM DivisionMaster DM"
                 , text, new[] { "DM.Code", "DM.DivisionName" }, condition);
         }
     }
@@ -211,7 +213,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "City";
-            return BLLGlobalFunction.SearchRows("SELECT CM.CompanyMasterId AS UniqueMasterId, CM.Code, CM.CompanyName AS `Company Name`, CTM.CityName AS `Group Name`, 0 AS AuthorizationRequired"
+            return BLLGlobalFunction.SearchRows("SELECT CM.Code, CM.CompanyName AS `Company Name`, CM.CompanyMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, CTM.CityName AS `Group Name`"
                 + " FROM CompanyMaster CM INNER JOIN CityMaster CTM ON CTM.CityMasterId = CM.CityMasterId"
                 , text, new[] { "CM.Code", "CM.CompanyName" }, condition);
         }
@@ -222,7 +224,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Process Type";
-            return BLLGlobalFunction.SearchRows("SELECT PM.ProcessMasterId AS UniqueMasterId, PM.Code, PM.ProcessName AS `Process Name`, PM.ProcessType AS `Group Name`, 0 AS AuthorizationRequired FROM ProcessMaster PM"
+            return BLLGlobalFunction.SearchRows("SELECT PM.Code, PM.ProcessName AS `Process Name`, PM.ProcessMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, PM.ProcessType AS `Group Name` FROM ProcessMaster PM"
                 , text, new[] { "PM.Code", "PM.ProcessName" }, condition);
         }
     }
@@ -232,7 +234,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, decimal categoryMasterId)
         {
             groupCaption = "Category Type";
-            return BLLGlobalFunction.SearchRows("SELECT CM.CategoryMasterId AS UniqueMasterId, CM.Code, CM.CategoryName AS `Category Name`, CM.CategoryType AS `Group Name`, 0 AS AuthorizationRequired FROM CategoryMaster CM"
+            return BLLGlobalFunction.SearchRows("SELECT CM.Code, CM.CategoryName AS `Category Name`, CM.CategoryMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, CM.CategoryType AS `Group Name` FROM CategoryMaster CM"
                 , text, new[] { "CM.Code", "CM.CategoryName" }, condition);
         }
     }
@@ -242,7 +244,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Term Type";
-            return BLLGlobalFunction.SearchRows("SELECT PTM.PaymentTermMasterId AS UniqueMasterId, PTM.Code, PTM.Description, PTM.TermType AS `Group Name`, 0 AS AuthorizationRequired FROM PaymentTermMaster PTM"
+            return BLLGlobalFunction.SearchRows("SELECT PTM.Code, PTM.Description, PTM.PaymentTermMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, PTM.TermType AS `Group Name` FROM PaymentTermMaster PTM"
                 , text, new[] { "PTM.Code", "PTM.Description" }, condition);
         }
     }
@@ -252,7 +254,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Quality Standard";
-            return BLLGlobalFunction.SearchRows("SELECT AQLM.AssuredQualityLevelMasterId AS UniqueMasterId, AQLM.Code, AQLM.Description, AQLM.Standard AS `Group Name`, 0 AS AuthorizationRequired FROM AssuredQualityLevelMaster AQLM"
+            return BLLGlobalFunction.SearchRows("SELECT AQLM.Code, AQLM.Description, AQLM.AssuredQualityLevelMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, AQLM.Standard AS `Group Name` FROM AssuredQualityLevelMaster AQLM"
                 , text, new[] { "AQLM.Code", "AQLM.Description" }, condition);
         }
     }
@@ -262,7 +264,7 @@ namespace VellaNo.Business.Logic
         public static DataTable Search(string text, string condition, out string groupCaption, bool flag)
         {
             groupCaption = "Unit Type";
-            return BLLGlobalFunction.SearchRows("SELECT UM.UnitMasterId AS UniqueMasterId, UM.Code, UM.UnitName AS `Unit Name`, UM.UnitType AS `Group Name`, 0 AS AuthorizationRequired FROM UnitMaster UM"
+            return BLLGlobalFunction.SearchRows("SELECT UM.Code, UM.UnitName AS `Unit Name`, UM.UnitMasterId AS UniqueMasterId, 0 AS AuthorizationRequired, UM.UnitType AS `Group Name` FROM UnitMaster UM"
                 , text, new[] { "UM.Code", "UM.UnitName" }, condition);
         }
 
@@ -285,7 +287,7 @@ namespace VellaNo.Business.Logic
         {
             groupCaption = "Remark";
             string table = "ReferenceMaster_" + formId;
-            return BLLGlobalFunction.SearchRows("SELECT RM." + table + "Id AS UniqueMasterId, RM.Code, RM.Description, RM.Remark AS `Group Name`, 0 AS AuthorizationRequired FROM " + table + " RM"
+            return BLLGlobalFunction.SearchRows("SELECT RM.Code, RM.Description, RM." + table + "Id AS UniqueMasterId, 0 AS AuthorizationRequired, RM.Remark AS `Group Name` FROM " + table + " RM"
                 , text, new[] { "RM.Code", "RM.Description" }, condition);
         }
     }

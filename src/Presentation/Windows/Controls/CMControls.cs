@@ -202,6 +202,10 @@ namespace VellaNo.Presentation.Windows.Controls
     {
         private readonly ErrorProvider errorProvider = new ErrorProvider();
 
+        // The grid fills its panel, where an icon beside it could not be seen: the error icon
+        // stands beside this empty mark inside the grid's top right corner, shown with an error.
+        private readonly Control errorMark = new Control { Bounds = new Rectangle(0, 4, 0, 16), Visible = false };
+
         public enum TypeofStock { AllStock }
 
         public enum ValidateColumnType { Double }
@@ -209,6 +213,8 @@ namespace VellaNo.Presentation.Windows.Controls
         public CMDataGridView()
         {
             Criteria = string.Empty;
+            Controls.Add(errorMark);
+            SizeChanged += (sender, e) => errorMark.Left = ClientSize.Width - 24;
         }
 
         /// <summary>
@@ -220,12 +226,14 @@ namespace VellaNo.Presentation.Windows.Controls
 
         public void SetError(string text)
         {
-            errorProvider.SetError(this, text);
+            errorMark.Visible = true;
+            errorProvider.SetError(errorMark, text);
         }
 
         public void ResetError()
         {
-            errorProvider.SetError(this, string.Empty);
+            errorProvider.SetError(errorMark, string.Empty);
+            errorMark.Visible = false;
         }
 
         public bool AllowIssueItemWithZero { get; set; }

@@ -34,7 +34,8 @@ namespace VellaNo.Presentation.Windows.Controls
             FormMode = formMode;
             UniqueMasterId = uniqueMasterId;
             FormId = formId;
-            CheckLock = checkLock;
+            // A new record cannot be held by another user.
+            CheckLock = checkLock && formMode != GlobalRepository.FormMode.Add;
             // The browse finds an open master window by its class name.
             Name = GetType().Name;
             Size = new System.Drawing.Size(760, 200);

@@ -714,6 +714,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             }
                             else
                             {
+                                checkLock = false;
                                 loginDetailsTransactionId = Convert.ToDecimal(loginDetails);
                             }
                         }
