@@ -16,7 +16,7 @@ namespace VellaNo.Tests
             Ui.Reset();
         }
 
-        private static bool[] EditAmendDeleteEnabled(Form browse)
+        internal static bool[] EditAmendDeleteEnabled(Form browse)
         {
             return Ui.Run(() => new[] { "btnEdit", "btnAmend", "btnDelete" }.Select(button => Ui.Control<CMButton>(browse, button).Enabled).ToArray());
         }

@@ -152,11 +152,10 @@ namespace VellaNo.Tests
         public void AnEmptySearchDisablesEditAmendAndDeleteAndTheyOpenNothing()
         {
             winfBrowse browse = SearchTests.Search("Process", string.Empty);
-            Assert.True(Ui.Run(() => Ui.Control<CMButton>(browse, "btnEdit").Enabled));
-            SearchTests.Search(browse, "no such process");
+            Assert.Equal(new[] { true, true, true }, AuthorizationTests.EditAmendDeleteEnabled(browse));
+            Assert.Equal(new[] { false, false, false }, AuthorizationTests.EditAmendDeleteEnabled(SearchTests.Search(browse, "no such process")));
             foreach (string button in new[] { "btnEdit", "btnAmend", "btnDelete" })
             {
-                Assert.False(Ui.Run(() => Ui.Control<CMButton>(browse, button).Enabled));
                 Ui.Run(() => Ui.Control<CMButton>(browse, button).Enabled = true);
                 Ui.Click(browse, button);
                 Assert.Null(Master());

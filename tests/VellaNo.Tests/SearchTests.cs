@@ -104,8 +104,9 @@ namespace VellaNo.Tests
             Assert.Equal("Number of City Master(s) found: 1", Caption(browse));
             Assert.Equal(new[] { "Pune" }, Column(browse, "City Name"));
             Assert.False(Ui.Run(() => Grid(browse).Columns["UniqueMasterId"].Visible));
-            Assert.True(Ui.Run(() => Grid(Search("Account Group", string.Empty)).Columns["AccountGroupMasterId"].Visible));
             Assert.Equal("State", Ui.Run(() => Grid(browse).Columns["State"].HeaderText));
+            // The Account Group browse shows its own id column.
+            Assert.True(Ui.Run(() => Grid(Search("Account Group", string.Empty)).Columns["AccountGroupMasterId"].Visible));
         }
 
         [Fact]
