@@ -53,6 +53,7 @@ namespace VellaNo.SolsaVo.Managers
                 switch (formId)
                 {
                     case 318:
+                        newForm.FormId = formId;
                         break;
                     default:
                         throw new NotImplementedException("This form does not currently exist.");

@@ -64,6 +64,7 @@ namespace VellaNo.SolsaVo.Managers
                     // folder is.
                     process.StartInfo.WorkingDirectory = @"C:\";
                     process.Start();
+                    process.Dispose();
                 }
                 else
                 {

@@ -475,6 +475,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         strGenAccCaption = "Number of Day Book found: ";
                         break;
                     case Global.GlobalRepository.FormId.AccountGroupMaster:
+                        txtSearch.Search.Condition = string.Empty;
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = dgvSearchResult.DataGridView.Criteria.ToString();
@@ -505,6 +506,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         strGenAccCaption = "Number of General Ledger Group/Sub-group found: ";
                         break;
                     case Global.GlobalRepository.FormId.FixedAssetMaster:
+                        txtSearch.Search.Condition = string.Empty;
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = dgvSearchResult.DataGridView.Criteria.ToString();
@@ -1057,6 +1059,7 @@ namespace VellaNo.Presentation.Windows.Controls
                     #region CostGroup
 
                     case Global.GlobalRepository.FormId.CostGroupMaster:
+                        txtSearch.Search.Condition = string.Empty;
                         strIds = GenerateRestrictString("CGM.CostGroupMasterId", this.FormId, false);
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {

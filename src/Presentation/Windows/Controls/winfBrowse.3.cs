@@ -137,15 +137,17 @@ namespace VellaNo.Presentation.Windows.Controls
             try
             {
                 // The form is always placed in the MDI parent, but for modes other than Add it is
-                // activated only when the grid has rows.
+                // shown and activated only when the grid has rows.
                 instance.MdiParent = ParentForm;
 
                 if (formMode == FormMode.Add)
                 {
+                    instance.Show();
                     instance.Activate();
                 }
                 else if (dgvSearchResult.DataGridView.Rows.Count > 0)
                 {
+                    instance.Show();
                     instance.Activate();
                 }
             }

@@ -605,9 +605,11 @@ namespace VellaNo.Presentation.Windows.Controls
                     winfAuthorization objAuthorization = new winfAuthorization(FormId, Convert.ToDecimal(dgvSearchResult.DataGridView.CurrentRow.Cells["CategoryMasterId"].Value), SetupRow, false, false);
                     if (!objAuthorization.IsDataExists)
                     {
+                        objAuthorization.Dispose();
                         return;
                     }
                     objAuthorization.ShowDialog(this.MdiParent);
+                    objAuthorization.Dispose();
                     FillSearchGrid();
                 }
                 else
