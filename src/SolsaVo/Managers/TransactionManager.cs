@@ -160,13 +160,13 @@ namespace VellaNo.SolsaVo.Managers
                         {
                             // Inside the log book with a session present, a fresh Modify record is
                             // made, and its returned id replaces the caller's.
-                            newForm.LoginDetailsTransactionId = BLLGlobalFunction.InsertorUpdateInLoginDetailsTransaction(formId, Convert.ToDecimal(0), GlobalRepository.FormAction.Modify);
+                            newForm.LoginDetailsTransactionId = BLLGlobalFunction.InsertorUpdateInLoginDetailsTransaction(formId, 0, GlobalRepository.FormAction.Modify);
                         }
                     }
                 }
                 else
                 {
-                    newForm.LoginDetailsTransactionId = BLLGlobalFunction.InsertorUpdateInLoginDetailsTransaction(formId, Convert.ToDecimal(0), GlobalRepository.FormAction.Modify);
+                    newForm.LoginDetailsTransactionId = BLLGlobalFunction.InsertorUpdateInLoginDetailsTransaction(formId, 0, GlobalRepository.FormAction.Modify);
                 }
                 
                 // The setup row is assigned after the document type and log id are settled.

@@ -88,7 +88,7 @@ namespace VellaNo.SolsaVo.Managers
 
                     // The class's constructor must take only the form id.
                     newForm = (tmpltBase)oClass;
-                    newForm.FormClosed += transactionForm_FormClosed;
+                    newForm.FormClosed += utilityForm_FormClosed;
                     _OpenForms.Add(formId, newForm);
                 }
 
@@ -101,11 +101,11 @@ namespace VellaNo.SolsaVo.Managers
         }
         #endregion
 
-        #region Method transactionForm_FormClosed
+        #region Method utilityForm_FormClosed
         /// <summary>
         /// Removes the closed utility window's entry, keyed by the FormId the window reports.
         /// </summary>
-        private static void transactionForm_FormClosed(object sender, FormClosedEventArgs e)
+        private static void utilityForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
             {

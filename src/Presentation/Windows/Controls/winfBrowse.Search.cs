@@ -46,12 +46,12 @@ namespace VellaNo.Presentation.Windows.Controls
                 Int16 intOriginalFormId = 0;
 
                 //FormIds based on Reference Master are mapped through BaseFormId
-                object intBaseFormId = Business.Logic.BLLGlobalFunction.GetFieldValue("BaseFormId", "Setup", "FormId = " + this.FormId.ToString(), false);
+                object baseFormId = Business.Logic.BLLGlobalFunction.GetFieldValue("BaseFormId", "Setup", "FormId = " + this.FormId.ToString(), false);
 
-                if (Convert.ToInt16(intBaseFormId) == (Int16)Global.GlobalRepository.FormId.ReferenceMaster)
+                if (Convert.ToInt16(baseFormId) == (Int16)Global.GlobalRepository.FormId.ReferenceMaster)
                 {
                     intOriginalFormId = this.FormId;
-                    this.FormId = Convert.ToInt16(intBaseFormId);
+                    this.FormId = Convert.ToInt16(baseFormId);
 
                 }
 
@@ -1497,7 +1497,7 @@ namespace VellaNo.Presentation.Windows.Controls
 
                         //Reference : for displaying UDF'sl
 
-                        if (((FormId)Enum.Parse(typeof(FormId), intBaseFormId.ToString())).ToString() == "ReferenceMaster")
+                        if (((FormId)Enum.Parse(typeof(FormId), baseFormId.ToString())).ToString() == "ReferenceMaster")
                         {
                             if (dtc.ColumnName.Contains("UDF") && dgvSearchResult.DataGridView.Columns[dtc.ColumnName].Visible == true)
                             {

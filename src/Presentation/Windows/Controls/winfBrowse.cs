@@ -636,16 +636,16 @@ namespace VellaNo.Presentation.Windows.Controls
                 if (MasterManager.Exists(FormId) == false)
                 {
                     string loginDetails = string.Empty;
-                    short formID = 0;
-                    object OBJformId = BLLGlobalFunction.GetFieldValue("BaseFormId", "Setup", "FormId = " + FormId.ToString(), false);
-                    // Forms whose Setup row has BaseFormId 101 are checked under the base form id.
-                    // The original id is kept in formID so the DepartmentMaster branch can put it
-                    // back. Only that branch restores FormId. In every other branch FormId stays
-                    // set to the base id after this method returns.
-                    if (Convert.ToInt16(OBJformId) == 101)
+                    short originalFormId = 0;
+                    object baseFormId = BLLGlobalFunction.GetFieldValue("BaseFormId", "Setup", "FormId = " + FormId.ToString(), false);
+                    // Forms whose Setup row has BaseFormId DepartmentMaster are checked under the
+                    // base form id. The original id is kept in originalFormId so the
+                    // DepartmentMaster branch can put it back. Only that branch restores FormId. In
+                    // every other branch FormId stays set to the base id after this method returns.
+                    if (Convert.ToInt16(baseFormId) == Convert.ToInt16(GlobalRepository.FormId.DepartmentMaster))
                     {
-                        formID = FormId;
-                        FormId = Convert.ToInt16(OBJformId);
+                        originalFormId = FormId;
+                        FormId = Convert.ToInt16(baseFormId);
                     }
 
                     // Each branch picks the lock table name. All account-style forms share the
@@ -666,7 +666,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             loginDetails = BLLGlobalFunction.CheckUpdateLoginDetailsTransactionId("GodownMaster", uniqueMasterId.ToString(), LoginDetailsTransactionId, 1, FormId, true);
                             break;
                         case GlobalRepository.FormId.DepartmentMaster:
-                            FormId = formID;
+                            FormId = originalFormId;
                             loginDetails = BLLGlobalFunction.CheckUpdateLoginDetailsTransactionId("ReferenceMaster_" + FormId.ToString(), uniqueMasterId.ToString(), LoginDetailsTransactionId, 1, FormId, true);
                             break;
                         default:
