@@ -309,9 +309,8 @@ namespace VellaNo.Presentation.Windows.Controls
         {
             try
             {
-                // The grid name is the FormId enum member name plus "Browse". Parsing fails if
-                // this.FormId has no matching enum member.
-                string strGridName = ((GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), this.FormId.ToString(), true)).ToString() + "Browse";
+                // The grid name is the FormId enum member name plus "Browse".
+                string strGridName = ((GlobalRepository.FormId)this.FormId).ToString() + "Browse";
                 var checkRowExist = from o in dtSearchGridSchemaOrder.AsEnumerable()
                                     where o.Field<string>("GridName") == strGridName
                                     select o;

@@ -55,11 +55,11 @@ namespace VellaNo.Presentation.Windows.Controls
 
                 }
 
-                switch ((FormId)Enum.Parse(typeof(FormId), this.FormId.ToString()))
+                switch ((FormId)this.FormId)
                 {
                     case Global.GlobalRepository.FormId.AccountMaster:
                         //Gen Accounts
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.AccountMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.AccountMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -154,7 +154,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         break;
                     case Global.GlobalRepository.FormId.SupplierMaster:
                         //Creditor
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.SupplierMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.SupplierMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -252,7 +252,7 @@ namespace VellaNo.Presentation.Windows.Controls
                         break;
                     case Global.GlobalRepository.FormId.CustomerMaster:
                         //Debtor
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.CustomerMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.CustomerMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -348,7 +348,7 @@ namespace VellaNo.Presentation.Windows.Controls
                     case Global.GlobalRepository.FormId.EmployeeAccountMaster:
                         //Employee GRoup
 
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.EmployeeAccountMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.EmployeeAccountMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -864,7 +864,7 @@ namespace VellaNo.Presentation.Windows.Controls
                     case Global.GlobalRepository.FormId.CompetitorAccountMaster:
                         //comitor
 
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.CompetitorAccountMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.CompetitorAccountMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -962,7 +962,7 @@ namespace VellaNo.Presentation.Windows.Controls
                     case Global.GlobalRepository.FormId.ProspectAccountMaster:
                         //prospect
 
-                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Enum.Parse(typeof(VellaNo.Global.GlobalRepository.FormId), Global.GlobalRepository.FormId.ProspectAccountMaster.ToString())).ToString();
+                        txtSearch.Search.Condition = "AM.SourceFormId = " + Convert.ToByte(Global.GlobalRepository.FormId.ProspectAccountMaster).ToString();
                         if (dgvSearchResult.DataGridView.Criteria.ToString() != string.Empty)
                         {
                             txtSearch.Search.Condition = txtSearch.Search.Condition.ToString() + " AND " + dgvSearchResult.DataGridView.Criteria.ToString();
@@ -1463,7 +1463,7 @@ namespace VellaNo.Presentation.Windows.Controls
 
                         if (dtc.ColumnName.Contains("MasterId"))
                         {
-                            if (((FormId)Enum.Parse(typeof(FormId), this.FormId.ToString())).ToString() == "AccountGroupMaster")
+                            if (((FormId)this.FormId).ToString() == "AccountGroupMaster")
                             {
                                 if (dtc.ColumnName == "AccountGroupMasterId")
                                 {
@@ -1485,9 +1485,9 @@ namespace VellaNo.Presentation.Windows.Controls
                             this.dgvSearchResult.DataGridView.Columns[dtc.ColumnName].Visible = false;
                         }
 
-                        if (((FormId)Enum.Parse(typeof(FormId), this.FormId.ToString())).ToString() == "EmployeeAccountMaster"
+                        if (((FormId)this.FormId).ToString() == "EmployeeAccountMaster"
                             ||
-                            ((FormId)Enum.Parse(typeof(FormId), this.FormId.ToString())).ToString() == "CompetitorAccountMaster")
+                            ((FormId)this.FormId).ToString() == "CompetitorAccountMaster")
                         {
                             if (dtc.ColumnName == "GSTNo")
                             {

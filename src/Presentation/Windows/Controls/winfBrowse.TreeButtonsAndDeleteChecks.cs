@@ -20,9 +20,7 @@ namespace VellaNo.Presentation.Windows.Controls
         {
             try
             {
-                // FormId is round-tripped through its name so it can be compared as the FormId
-                // enum.
-                if ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()) == GlobalRepository.FormId.Consumption && chkShowTree.Checked)
+                if ((FormId)FormId == GlobalRepository.FormId.Consumption && chkShowTree.Checked)
                 {
                     DataTable dt = new DataTable();
                     // The tree is rebuilt only when a row is current; otherwise the previous nodes
@@ -68,7 +66,7 @@ namespace VellaNo.Presentation.Windows.Controls
 
             if (!splitSearchControls.Panel2Collapsed && chkShowTree.Checked)
             {
-                switch ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()))
+                switch ((FormId)FormId)
                 {
                     case GlobalRepository.FormId.CostGroupMaster:
                         dtTree = BLLCostGroupMaster.Get(false);
@@ -291,7 +289,7 @@ namespace VellaNo.Presentation.Windows.Controls
                 // otherwise a flag from an earlier selected record would carry over to this one.
                 checkOpeningExists = false;
 
-                switch ((FormId)Enum.Parse(typeof(FormId), FormId.ToString()))
+                switch ((FormId)FormId)
                 {
                     case GlobalRepository.FormId.AccountMaster:
                         // Each case passes the key column and a quoted, comma-separated list of

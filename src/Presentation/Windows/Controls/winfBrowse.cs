@@ -155,10 +155,10 @@ namespace VellaNo.Presentation.Windows.Controls
                 // The lower search panel is collapsed by default. It is shown only for the
                 // ledger-book and group-definition forms listed below.
                 splitSearchControls.Panel2Collapsed = true;
-                if ((GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()) == GlobalRepository.FormId.AccountLedgerBook
-                        || (GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()) == GlobalRepository.FormId.GroupDefinition
-                        || (GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()) == GlobalRepository.FormId.ItemLedgerBook
-                        || (GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()) == GlobalRepository.FormId.SubItemGroupDefinition)
+                if ((GlobalRepository.FormId)FormId == GlobalRepository.FormId.AccountLedgerBook
+                        || (GlobalRepository.FormId)FormId == GlobalRepository.FormId.GroupDefinition
+                        || (GlobalRepository.FormId)FormId == GlobalRepository.FormId.ItemLedgerBook
+                        || (GlobalRepository.FormId)FormId == GlobalRepository.FormId.SubItemGroupDefinition)
                 {
                     splitSearchControls.Panel2Collapsed = false;
                 }
@@ -652,7 +652,7 @@ namespace VellaNo.Presentation.Windows.Controls
                     // "AccountMaster" table. DepartmentMaster uses a per-form
                     // "ReferenceMaster_<id>" table built from the restored original id. Any other
                     // form uses its enum name as the table name.
-                    switch ((GlobalRepository.FormId)Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()))
+                    switch ((GlobalRepository.FormId)FormId)
                     {
                         case GlobalRepository.FormId.AccountMaster:
                         case GlobalRepository.FormId.AccountGroup:
@@ -670,7 +670,7 @@ namespace VellaNo.Presentation.Windows.Controls
                             loginDetails = BLLGlobalFunction.CheckUpdateLoginDetailsTransactionId("ReferenceMaster_" + FormId.ToString(), uniqueMasterId.ToString(), LoginDetailsTransactionId, 1, FormId, true);
                             break;
                         default:
-                            loginDetails = BLLGlobalFunction.CheckUpdateLoginDetailsTransactionId(Enum.Parse(typeof(GlobalRepository.FormId), FormId.ToString()).ToString(), uniqueMasterId.ToString(), LoginDetailsTransactionId, 1, FormId, true);
+                            loginDetails = BLLGlobalFunction.CheckUpdateLoginDetailsTransactionId(((GlobalRepository.FormId)FormId).ToString(), uniqueMasterId.ToString(), LoginDetailsTransactionId, 1, FormId, true);
                             break;
                     }
 
